@@ -27,13 +27,13 @@ namespace UnityEngine
 				}
 			}
 			foreach (Component c in now) {
-				if (c.Live () && !c.started) {
+				if (c.gameObject.Live () && !c.started) {
 					c.started = true;
 					c.Call ("Start");
 				}
 			}
 			foreach (Component c in now) {
-				if (c.Live () && c.started) {
+				if (c.gameObject.Live () && c.started) {
 					c.Call ("Update");
 				}
 			}

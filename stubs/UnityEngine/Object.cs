@@ -71,9 +71,14 @@ namespace UnityEngine
 			return components.OfType<T> ().ToArray ();
 		}
 
-		private void Wake ()				//Awake, once, when active in the scene
+		internal bool Live ()				//active in the scene
 		{
-			if (!activeSelf || !Engine.Objects.Contains (this)) {
+			return activeSelf && Engine.Objects.Contains (this);
+		}
+
+		private void Wake ()				//Awake, once, when live
+		{
+			if (!Live ()) {
 				return;
 			}
 			foreach (Component c in components.ToArray ()) {
@@ -124,11 +129,6 @@ namespace UnityEngine
 			copy.awoken = false;
 			copy.started = false;
 			return copy;
-		}
-
-		internal bool Live ()
-		{
-			return gameObject.activeSelf && Engine.Objects.Contains (gameObject);
 		}
 
 		internal void Call (string message)		//the engine's messages: Awake, Start, Update
