@@ -85,7 +85,7 @@ public class LocationManager : MonoBehaviour {
 					Station2 = true; 
 					Train_buttons.Instance.ScoreScreen.SetActive (true);
 					EarningCoins = EarningCoins + GameManager.Instance.TrainIncome;
-					GameManager.Instance.GoldAmount = GameManager.Instance.GoldAmount + EarningCoins;
+					GameManager.Instance.GoldAmount = GameManager.Instance.GoldAmount + GameManager.Instance.TrainIncome;
 					GameManager.Instance.SaveGold ();
 				}
 				if(Station2 == true && GameManager.Instance.TrainSpeed > 0)							//исчезновение кнопки станции
@@ -99,7 +99,7 @@ public class LocationManager : MonoBehaviour {
 				Station3 = true; 
 				Train_buttons.Instance.WinScreen.SetActive (true);
 				EarningCoins = EarningCoins + GameManager.Instance.TrainIncome;			//начисл€ем выручку поездки
-				GameManager.Instance.GoldAmount = GameManager.Instance.GoldAmount + EarningCoins;
+				GameManager.Instance.GoldAmount = GameManager.Instance.GoldAmount + GameManager.Instance.TrainIncome;
 				GameManager.Instance.SaveGold ();
 			}
 
@@ -114,7 +114,7 @@ public class LocationManager : MonoBehaviour {
 					Station3 = true; 
 					Train_buttons.Instance.WinScreen.SetActive (true);
 					EarningCoins = EarningCoins + GameManager.Instance.TrainIncome;
-					GameManager.Instance.GoldAmount = GameManager.Instance.GoldAmount + EarningCoins;
+					GameManager.Instance.GoldAmount = GameManager.Instance.GoldAmount + GameManager.Instance.TrainIncome;
 					GameManager.Instance.SaveGold ();
 				}
 			}

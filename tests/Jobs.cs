@@ -160,12 +160,12 @@ public class Jobs : Play
 		Assert.False (Find ("ScoreScreen").activeSelf);
 		StopFrom (4300f);
 		Assert.True (Find ("ScoreScreen").activeSelf);
-		Assert.Equal (250, Game.GoldAmount);
+		Assert.Equal (200, Game.GoldAmount);
 		StopFrom (7800f);
 		Run ("frames 1");
 		Assert.True (Find ("WinScreen").activeSelf);
 		Assert.Equal ("    +50", Shown ("WinScreen"));
-		Assert.Equal ("400", Saved ("gold.xml"));
+		Assert.Equal ("250", Saved ("gold.xml"));
 		Assert.Equal (4, Location.CarActivateId);
 		Assert.Equal (0f, Time.timeScale);
 	}
