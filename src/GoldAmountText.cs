@@ -12,7 +12,6 @@ public class GoldAmountText : MonoBehaviour {
 
 	private void Update()
 	{
-		int goldAmount = GameManager.Instance.GoldAmount;
-		text.text = string.Empty + goldAmount;		//вывод суммы монет
+		text.text = "" + GameManager.Instance.GoldAmount;		//вывод суммы монет
 	}
 }
