@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public class TrainSpeedText : MonoBehaviour  {
 
-    private int TrainSpeed;
+    private int EngineSpeedMax;
     private Text text;
 
     void Awake()
@@ -18,7 +18,7 @@ public class TrainSpeedText : MonoBehaviour  {
 
     void Update()
     {
-        TrainSpeed = (int)GameManager.Instance.EngineSpeedMax; 
-        text.text = "SPEED: "+TrainSpeed;
+        EngineSpeedMax = (int)GameManager.Instance.EngineSpeedMax; 
+        text.text = "SPEED: "+EngineSpeedMax;
     }
 }
