@@ -1,4 +1,4 @@
-// One short test a job (J1 to J14 of the design), each through the example's scenes and commands.
+// One short test a job, each through the example's scenes and commands.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,7 +7,7 @@ using Xunit;
 public class Jobs : Play
 {
 	[Fact]
-	public void J1_StartLoadsProgressAndKeepsOneManager ()
+	public void StartLoadsProgressAndKeepsOneManager ()
 	{
 		Assert.Equal (100, Game.GoldAmount);
 		Assert.Equal (1f, Game.MusicValue);
@@ -23,7 +23,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J2_BrowsingShowsTheViewedTrain ()
+	public void BrowsingShowsTheViewedTrain ()
 	{
 		Run ("click TrainManager.NextTrain", "frames 1");
 		Assert.True (Find ("Train02").activeSelf && Find ("Train02Carriage").activeSelf);
@@ -42,7 +42,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J3_BuyingTakesTheCostAndSaves ()
+	public void BuyingTakesTheCostAndSaves ()
 	{
 		Run ("click TrainManager.AdmGold1000", "click TrainManager.NextTrain", "click TrainManager.BuyTrain", "frames 1");
 		Assert.Equal (1, Game.Train02Bought);
@@ -53,7 +53,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J4_LeavingWithAnUnboughtTrainFallsBack ()
+	public void LeavingWithAnUnboughtTrainFallsBack ()
 	{
 		Run ("click TrainManager.NextTrain", "click TrainManager.LocationSelectLoad", "frames 1");
 		Assert.Equal ("LocationSelect", Application.loadedLevelName);
@@ -63,7 +63,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J5_LocationSelectChoosesAndLoads ()
+	public void LocationSelectChoosesAndLoads ()
 	{
 		Run ("click TrainManager.LocationSelectLoad", "frames 1");
 		Assert.Equal ("Train01", Sprite ("TrainImage"));
@@ -79,7 +79,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J6_SettingsSetTheVolumeAndSaveIt ()
+	public void SettingsSetTheVolumeAndSaveIt ()
 	{
 		Run ("click SettingsMenu.SettingsMenuOn");
 		Assert.True (Find ("SettingsScreen").activeSelf);
@@ -92,7 +92,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J7_DrivingFollowsTheSlider ()
+	public void DrivingFollowsTheSlider ()
 	{
 		Enter ("00");
 		Assert.NotNull (Find ("Train01(Clone)"));
@@ -112,7 +112,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J8_EachCarStandsOnTheTrackAtItsDistance ()
+	public void EachCarStandsOnTheTrackAtItsDistance ()
 	{
 		Run ("click TrainManager.AdmGold1000", "click TrainManager.NextTrain", "click TrainManager.BuyTrain");
 		Enter ("01");
@@ -132,7 +132,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J9_CamerasCycle ()
+	public void CamerasCycle ()
 	{
 		Enter ("00");
 		string[] parts = { "Cam1", "Cam2", "Cam3", "Body", "Glass", "Cabin" };
@@ -147,7 +147,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J10_CityPaysAtItsStationsAndWinsAtTheLast ()
+	public void CityPaysAtItsStationsAndWinsAtTheLast ()
 	{
 		Enter ("01");
 		StopFrom (2650f);
@@ -171,7 +171,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J11_PauseReloadAndMainMenu ()
+	public void PauseReloadAndMainMenu ()
 	{
 		Enter ("00");
 		Run ("slide SpeedSlider 1", "frames 100", "click Train_buttons.PauseOn");
@@ -196,7 +196,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J12_KeysHideAndShowTheInterface ()
+	public void KeysHideAndShowTheInterface ()
 	{
 		Enter ("00");
 		Run ("key H", "frames 2");
@@ -206,7 +206,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J13_TestButtonsResetAndSave ()
+	public void TestButtonsResetAndSave ()
 	{
 		Run ("click TrainManager.AdmGold1000");
 		Assert.Equal ("1100", Saved ("gold.xml"));
@@ -218,7 +218,7 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void J14_AnInterstitialShowsOnceRequested ()
+	public void AnInterstitialShowsOnceRequested ()
 	{
 		Assert.DoesNotContain ("interstitial", Run ("click AdManager.ShowInterstitial"));
 		Assert.Contains ("an interstitial ad shows: test-interstitial", Run ("click AdManager.RequestInterstitial", "click AdManager.ShowInterstitial"));
